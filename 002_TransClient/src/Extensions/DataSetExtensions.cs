@@ -19,6 +19,14 @@ namespace TransClient.Extensions
         }
 
         /// <summary>
+        /// The same for a typed table, whose row type needs no type argument.
+        /// </summary>
+        public static T[] Rows<T>(this TypedTableBase<T> source) where T : DataRow
+        {
+            return source.Rows.Cast<T>().ToArray();
+        }
+
+        /// <summary>
         /// DataTable.Select with no arguments returns only current rows, so Deleted rows are left
         /// out.
         /// </summary>

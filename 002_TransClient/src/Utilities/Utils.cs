@@ -121,8 +121,9 @@ namespace TransClient.Utilities
         }
 
         /// <summary>
-        /// Same descending sort, keyed on the 10 characters from index 10, which must parse as an
-        /// Int32.
+        /// Same descending sort, keyed on the 10 characters from index 10, the yyMMddHHmm of a
+        /// backup name such as Mandanten-2612141530.xml; they are compared as Int64, since such a
+        /// key passes Int32.MaxValue from the year 2022 on.
         /// </summary>
         public string[] ArraySort(string[] arrName)
         {
@@ -134,8 +135,8 @@ namespace TransClient.Utilities
                 {
                     for (var j = i + 1; j < arrName.Length; j++)
                     {
-                        if (Convert.ToInt32(arrName[i].Substring(10, 10)) <
-                            Convert.ToInt32(arrName[j].Substring(10, 10)))
+                        if (Convert.ToInt64(arrName[i].Substring(10, 10)) <
+                            Convert.ToInt64(arrName[j].Substring(10, 10)))
                         {
                             teiler = arrName[i];
                             arrName[i] = arrName[j];
@@ -797,9 +798,9 @@ namespace TransClient.Utilities
             {
                 for (int i = 0; i < zeile.Length; i++)
                 {
-                    var intAnzFehler = ProtokollXML.protXML.AnzahlStatusAktion(stProtXML, zeile[i], ProtokollXML.protXML.Status.Fehler);
-                    var intAnzWarn = ProtokollXML.protXML.AnzahlStatusAktion(stProtXML, zeile[i], ProtokollXML.protXML.Status.Warnung);
-                    var intAnzInfo = ProtokollXML.protXML.AnzahlStatusAktion(stProtXML, zeile[i], ProtokollXML.protXML.Status.info);
+                    var intAnzFehler = ProtokollXML.protXML.AnzahlStatusAktion(stProtXML, zeile[i], ProtokollXML.protXML.Status.FEHLER);
+                    var intAnzWarn = ProtokollXML.protXML.AnzahlStatusAktion(stProtXML, zeile[i], ProtokollXML.protXML.Status.WARNUNG);
+                    var intAnzInfo = ProtokollXML.protXML.AnzahlStatusAktion(stProtXML, zeile[i], ProtokollXML.protXML.Status.INFO);
                     var crBackground = System.Drawing.Color.Green;
 
                     if (intAnzFehler > 0)

@@ -90,7 +90,7 @@ namespace TransClient.Webservice
                     if (!CreateDirectories(drDateitypen))
                     {
                         OnNotification?.Invoke("Pfade für die Dateiablage sind nicht korrekt angelegt.", Color.Red);
-                        AddLogLine(stProtXML, stAktion, protXML.Status.error, "Pfade für die Dateiablage sind nicht korrekt angelegt.");
+                        AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, "Pfade für die Dateiablage sind nicht korrekt angelegt.");
                         return;
                     }
 
@@ -109,7 +109,7 @@ namespace TransClient.Webservice
                     {
                         OnNotification?.Invoke("Bitte erfassen Sie unter Einstellungen/Mandanten ", Color.Red);
                         OnNotification?.Invoke("die gewünschten Dateitypen und Speicherpfade ", Color.Red);
-                        AddLogLine(stProtXML, stAktion, protXML.Status.error,  "Es sind keine Dateitypen zum abholen angelegt.");
+                        AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER,  "Es sind keine Dateitypen zum abholen angelegt.");
                         return;
                     }
 
@@ -141,8 +141,8 @@ namespace TransClient.Webservice
             }
             catch (Exception exception)
             {
-                AddLogLine(stProtXML, stAktion, protXML.Status.error, "Beim Empfang trat ein Fehler auf, die Dateien wurden nicht geholt.");
-                AddLogLine(stProtXML, stAktion, protXML.Status.error, exception.Message);
+                AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, "Beim Empfang trat ein Fehler auf, die Dateien wurden nicht geholt.");
+                AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, exception.Message);
 
                 OnException?.Invoke("Es ist ein Kommunikationsfehler aufgetreten. Mehr Informationen finden Sie im Protokoll." + Environment.NewLine + "Bitte informieren Sie unsere Störstelle!(https://www.agrardienst.example/service/agrarmanagement/)");
                 OnNotification?.Invoke("Dateien wurden nicht geholt.", Color.Red);
@@ -286,7 +286,7 @@ namespace TransClient.Webservice
                 if (args.Error != null)
                 {
                     OnNotification?.Invoke(string.Format("Fehler beim Aufruf des Webservice: {0} ", args.Error.Message), Color.Red);
-                    AddLogLine(stProtXML, stAktion, protXML.Status.error, string.Format("Fehler beim Aufruf des Webservice: {0} ", args.Error.Message));
+                    AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, string.Format("Fehler beim Aufruf des Webservice: {0} ", args.Error.Message));
                     return;
                 }
 
@@ -371,7 +371,7 @@ namespace TransClient.Webservice
                             );
                         OnNotification?.Invoke((drow.Dateiname.PadRight(12).Substring(0, 12)) + " " + _utils.GetFileSizeWithUnit(drow.Dateigroesse).PadRight(12) + "\t" + drow.Dateidatetime + "  " + drow.Dateityp, Color.Black);
 
-                        AddLogLine(stProtXML, stAktion, protXML.Status.none, stTmp1 + stTmp2.PadRight(15) + " vom " + drow.Dateidatetime + " geholt.");
+                        AddLogLine(stProtXML, stAktion, protXML.Status.INFO, stTmp1 + stTmp2.PadRight(15) + " vom " + drow.Dateidatetime + " geholt.");
                         inZaehlerOK += 1;
                     }
                     catch (Exception err)
@@ -382,7 +382,7 @@ namespace TransClient.Webservice
 
                         // Cuts the 25-character prefix to 20 and pads it to 21, which leaves room
                         // for the longer failure text.
-                        AddLogLine(stProtXML, stAktion, protXML.Status.error, stTmp1.Substring(0, 20).PadRight(21) + stTmp2.PadRight(15) + " vom " + drow.Dateidatetime + " konnte nicht abgelegt werden.\nFehler: " + err.Message);
+                        AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, stTmp1.Substring(0, 20).PadRight(21) + stTmp2.PadRight(15) + " vom " + drow.Dateidatetime + " konnte nicht abgelegt werden.\nFehler: " + err.Message);
                         inZaehlerFehler += 1;
                     }
                 }
@@ -395,7 +395,7 @@ namespace TransClient.Webservice
                 foreach (TransferDataSet.FehlerRow drow in drFehler)
                 {
                     OnNotification?.Invoke(drow.Ereignistext, Color.Red);
-                    AddLogLine(stProtXML, stAktion, protXML.Status.error, drow.Ereignistext);
+                    AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, drow.Ereignistext);
                 }
 
                 // "No files" is reported only when the server also sent no visible error, so it
@@ -403,13 +403,13 @@ namespace TransClient.Webservice
                 if (dsTransfer.Length == 0 && !drFehler.Any())
                 {
                     OnNotification?.Invoke("Keine Dateien für die gewählten Dateitypen vorhanden. ", Color.Red);
-                    AddLogLine(stProtXML, stAktion, protXML.Status.none, "Keine Dateien für die gewählten Dateitypen vorhanden.");
+                    AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Keine Dateien für die gewählten Dateitypen vorhanden.");
                 }
 
                 if (dsTransfer.Length > 0)
                 {
                     if (OnNotification != null) OnNotification("Dateien geholt: " + dsSenden.Dateinamen.Rows.Count + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler, Color.Green);
-                    AddLogLine(stProtXML, stAktion, protXML.Status.none, "Dateien geholt: " + dsSenden.Dateinamen.Rows.Count + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler);
+                    AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Dateien geholt: " + dsSenden.Dateinamen.Rows.Count + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler);
                 }
 
                
@@ -453,7 +453,7 @@ namespace TransClient.Webservice
                 // Stored as text in the "dd-MM-yy" format, for example "05-03-24".
                 _clientRow.letzterEmpfang = DateTime.Today.ToString("dd-MM-yy");
 
-                _dsMandanten.WriteXml(Globals.PathSettingsDirectory + "mandanten.xml");
+                _dsMandanten.WriteXml(Globals.PathSettingsDirectory + "Mandanten.xml");
             }
             catch (Exception)
             {

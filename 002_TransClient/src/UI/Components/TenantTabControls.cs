@@ -501,10 +501,12 @@ namespace TransClient.UI.Components
 
         private void queryDeviceBtn_Click(object sender, EventArgs e)
         {
-            // Falls back to the first tenant when no row is selected.
-            int inAktuellerMandant = tenantEditSelectionDgv.CurrentRow?.Index ?? 0;
+            // The device belongs to the selected tenant; falls back to the first tenant when no
+            // row is selected.
+            var selected = (tenantEditSelectionDgv.CurrentRow?.DataBoundItem as DataRowView)?.Row ?? _globalData.Mandanten.Rows[0];
+            int inAktuellerMandant = ((Einstellungen.MandantenRow)selected).ID;
 
-            FormAbfrage f = new FormAbfrage(inAktuellerMandant, _globalData);
+            FormArtAbfrage f = new FormArtAbfrage(inAktuellerMandant, _globalData);
             f.ShowDialog();
         }
 
