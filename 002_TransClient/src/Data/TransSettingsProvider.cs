@@ -65,9 +65,9 @@ namespace TransClient.Data
 
             try
             {
-                // Saving uses "Mandanten.xml". Windows file names are case-insensitive, so both
-                // spellings refer to the same file.
-                var superiorSettingsFilePath = Globals.PathSettingsDirectory + "mandanten.xml";
+                // The same spelling as the saves, since file names are case-sensitive on some
+                // systems.
+                var superiorSettingsFilePath = Globals.PathSettingsDirectory + "Mandanten.xml";
                 ReadSettingsFromFile(settingsDataSet, superiorSettingsFilePath);
             }
             catch (Exception ex)

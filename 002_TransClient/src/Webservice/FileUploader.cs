@@ -446,8 +446,8 @@ namespace TransClient.Webservice
             //letztes Senden eintragen
             this.rowMandant.letztesSenden = DateTime.Today.ToString("dd-MM-yy");
             // The last-send date is stored as "dd-MM-yy", for example 05-03-24, and all client
-            // settings are rewritten to mandanten.xml.
-            this.dsMandanten.WriteXml(Globals.PathSettingsDirectory + "mandanten.xml");
+            // settings are rewritten to Mandanten.xml.
+            this.dsMandanten.WriteXml(Globals.PathSettingsDirectory + "Mandanten.xml");
             this._utils.InsertUserAccountDataInEventLogWindow(dsDateiliste, this.rowMandant.user);
 
             this._pendingActions.Add(() => this.OnNotification?.Invoke("\nAktionsprotokoll:", Color.CornflowerBlue));
