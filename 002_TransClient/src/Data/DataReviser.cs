@@ -44,7 +44,7 @@ namespace TransClient.Data
                         var dateitypenRows = dataTable.Rows<Einstellungen.DateitypenRow>();
                         foreach (var row in dateitypenRows.ToList())
                         {
-                            if (row.ID.ToString() == "" || row.DateiTyp == "")
+                            if (row.IsNull("ID") || row.DateiTyp == "")
                             {
                                 row.Delete();
                             }
