@@ -45,7 +45,8 @@ namespace TransClient.UI
 			InitializeComponent();
 
 			_config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-			_defaultProxy = NetSectionGroup.GetSectionGroup(_config)?.DefaultProxy;
+			// The section group is read by its name: Mono does not implement NetSectionGroup.GetSectionGroup.
+			_defaultProxy = (_config.GetSectionGroup("system.net") as NetSectionGroup)?.DefaultProxy;
 			useDefaultProxy.Checked = IsDefaultProxySet();
 		}
 

@@ -81,6 +81,7 @@ namespace TransClient.UI
             var tenant = SelectedTenant;
             if (tenant != null)
             {
+                NotifyRunStart(tenant);
                 var downloader = new FileDownloader(tenant, new TransConfig());
                 WireDownloader(downloader);
                 _ = downloader.Download(0);
@@ -103,8 +104,13 @@ namespace TransClient.UI
             uploader.OnException += NotifyException;
             uploader.OnUploadCompleted += RunEnded;
             WireDownloader(uploader.FileDownloader);
-            NotificationBox.AppendText("\n" + tenant.Bezeichnung + ": " + DateTime.Now + "\n", Color.CornflowerBlue);
+            NotifyRunStart(tenant);
             return uploader;
+        }
+
+        private void NotifyRunStart(Einstellungen.MandantenRow tenant)
+        {
+            NotificationBox.AppendText("\n" + tenant.Bezeichnung + ": " + DateTime.Now + "\n", Color.CornflowerBlue);
         }
 
         private void WireDownloader(FileDownloader downloader)
@@ -245,8 +251,10 @@ namespace TransClient.UI
             if (path != null)
             {
                 var imported = _settingsProvider.ReadTenantDataFromFile(path);
-                _settingsProvider.DataReviser.Revise(imported);
-                TakeAsCurrentSettings(imported);
+                // The reviser saves the revised data and names the file, or returns "" when it
+                // saved nothing.
+                var revisedPath = _settingsProvider.DataReviser.Revise(imported);
+                TakeAsCurrentSettings(revisedPath == string.Empty ? imported : _settingsProvider.ReadTenantDataFromFile(revisedPath));
             }
         }
 
@@ -304,7 +312,11 @@ namespace TransClient.UI
             recoveryPage.Controls.Add(Recovery);
 
             tabs.TabPages.AddRange(new[] { transferPage, tenantsPage, incomingPage, recoveryPage });
-            tabs.SelectedIndexChanged += (sender, e) => TenantSelectionChanged();
+            tabs.SelectedIndexChanged += (sender, e) =>
+            {
+                TenantSelectionChanged();
+                FillRecoveryList();
+            };
             Controls.Add(tabs);
             Controls.Add(toolStrip);
             ClientSize = new Size(900, 620);
