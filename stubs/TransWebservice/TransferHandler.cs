@@ -114,7 +114,7 @@ namespace TransWebservice
                 if (entries.TryGetValue(name, out long size))
                 {
                     answer.Tables["Dateinamen"].Rows.Add(name, size, Text(file, "Dateidatetime"), null, null);
-                    answer.Tables["Ereignisse"].Rows.Add(name, "Datei " + name + " empfangen", true);
+                    answer.Tables["Ereignisse"].Rows.Add(name, "wurde vom Webservice empfangen.", true);
                 }
                 else
                 {
@@ -175,7 +175,7 @@ namespace TransWebservice
                 }
                 if (cleared)
                 {
-                    answer.Tables["Ereignisse"].Rows.Add(name, "Datei " + name + " abgeholt", true);
+                    answer.Tables["Ereignisse"].Rows.Add(name, "wurde abgeholt.", true);
                 }
                 else
                 {
