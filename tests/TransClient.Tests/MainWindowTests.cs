@@ -167,8 +167,7 @@ namespace TransClient.Tests
                 recovery.RecoverTenantXmlBtn.PerformClick();
 
                 AssertPage(details: false);
-                // Mono's DataGridView misses the rows Merge adds, so the grid is checked by what it is bound to.
-                Assert.Same(provider.Settings.Mandanten.DefaultView, form.TenantSelection.TenantSelectionDgv.DataSource);
+                Assert.Equal(new[] { "Hof 11", "Hof 61" }, Names(form.TenantSelection.TenantSelectionDgv));
                 Assert.Equal(new[] { "Hof 11", "Hof 61" }, Tenants(provider.Settings));
                 Assert.Equal(new[] { "Hof 11", "Hof 61" }, Tenants(Saved(SettingsFile)));
                 Assert.Equal(new[] { "Hof 1" }, Tenants(Saved(LatestSaveBackup())));
@@ -191,12 +190,68 @@ namespace TransClient.Tests
             {
                 form.Recovery.ImportTenantXmlBtn.PerformClick();
 
-                Assert.Same(provider.Settings.Mandanten.DefaultView, form.TenantSelection.TenantSelectionDgv.DataSource);
+                Assert.Equal(new[] { "Hof 31" }, Names(form.TenantSelection.TenantSelectionDgv));
                 Assert.Equal(new[] { "Hof 31" }, Tenants(provider.Settings));
                 Assert.Equal(new[] { "LKV" }, provider.Settings.Dateitypen.Rows().Select(r => r.DateiTyp));
             }
             Assert.Equal(new[] { (31, "LKV") }, Saved(SettingsFile).Dateitypen.Rows().Select(r => (r.ID, r.DateiTyp)));
             Assert.Equal(new[] { "Hof 1" }, Tenants(Saved(LatestSaveBackup())));
+        }
+
+        /// <summary>Runs the click while handling the dialog it opens, as the user would, once it is idle.</summary>
+        private static void WithDialog(Action click, Action<Form> handle)
+        {
+            EventHandler idle = (sender, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    handle(dialog);
+                    dialog.Close();
+                }
+            };
+            Application.Idle += idle;
+            try { click(); } finally { Application.Idle -= idle; }
+        }
+
+        [Fact]
+        public void Tenants_QueryAddsADeviceOfTheSelectedTenant_AndNewTenantTakesTheNextId()
+        {
+            var provider = Start(Settings((1, "u1", "pw"), (4, "u4", "pw")));
+            using (var form = Open(provider, "Mandanten"))
+            {
+                var grid = form.Tenants.TenantsDgv;
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                WithDialog(form.Tenants.QueryDeviceBtn.PerformClick, dialog => ((Button)Find(dialog, "buttonAnlegen")).PerformClick());
+                var device = Assert.Single(provider.Settings.Melktechnik.Rows());
+                Assert.Equal((4, 1, "Melktechnik"), (device.ID, device.MTID, device.TYPID));
+
+                form.Tenants.NewTenantBtn.PerformClick();
+                Assert.Equal(new[] { 1, 4, 5 }, provider.Settings.Mandanten.Rows().Select(r => r.ID));
+                Assert.Equal(2, grid.CurrentRow.Index);
+            }
+        }
+
+        [Fact]
+        public void ProtokollAndInfo_OpenOnTheProtocolFolderAndTheAssemblysData()
+        {
+            var provider = Start(Settings((1, "u1", "pw")));
+            var index = Path.Combine(Globals.PathXmlLogDirectory, "index.xml");
+            Keep(index);
+            if (!File.Exists(index)) ProtokollXML.protXML.CreateDirIndexXML(index, "Protokollierung");
+            var shown = new System.Collections.Generic.List<string>();
+            using (var form = Open(provider, "Transfer"))
+            {
+                foreach (ToolStripItem item in form.Controls.OfType<ToolStrip>().Single().Items)
+                {
+                    WithDialog(item.PerformClick, dialog => shown.Add(dialog is FormInfo
+                        ? Find(dialog, "lbl_description").Text + "|" + Find(dialog, "lbl_copyright").Text + "|" + Find(dialog, "link_ws").Text
+                        : dialog.GetType().Name));
+                }
+            }
+            var assembly = typeof(FormInfo).Assembly;
+            Assert.Equal(new[] { "FormProtokoll", ((System.Reflection.AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(assembly, typeof(System.Reflection.AssemblyDescriptionAttribute))).Description
+                + "|" + ((System.Reflection.AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(System.Reflection.AssemblyCopyrightAttribute))).Copyright + "|" + Globals.WebServiceUrl }, shown);
+            Assert.Empty(Ui.Shown);
         }
 
         [Fact]

@@ -73,7 +73,7 @@ namespace TransClient.Tests
         protected void EnsureProgramFolders()
         {
             EnsureDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DraneNo"));
-            foreach (var dir in new[] { Globals.PathSettingsDirectory, Globals.PathBackupDirectory })
+            foreach (var dir in new[] { Globals.PathSettingsDirectory, Globals.PathBackupDirectory, Globals.PathXmlLogDirectory })
             {
                 EnsureDirectory(dir.TrimEnd('\\'));
                 Directory.CreateDirectory(dir);

@@ -31,6 +31,13 @@ namespace TransClient.UI
             InitializeComponent();
 
             TenantSelection.OnTenantSelectionChanged += TenantSelectionChanged;
+            _settings.Mandanten.RowChanged += (sender, e) =>
+            {
+                if (e.Action == DataRowAction.Add)
+                {
+                    RefreshTenantGrids();
+                }
+            };
             Tenants.SetTextBoxDataBindings(_settings.Mandanten.DefaultView);
             Recovery.ShowRecoverableDataBtn.Click += ShowRecoverableData_Click;
             Recovery.GoBackBtn.Click += (sender, e) => ShowRecoveryPage(false);
@@ -187,13 +194,14 @@ namespace TransClient.UI
         #region Wiederherstellung
 
         /// <summary>
-        /// Lists the backups Mandanten-yyMMddHHmm.xml, newest first.
+        /// Lists the backups Mandanten-yyMMddHHmm.xml, newest first; other names are left out.
         /// </summary>
         public void FillRecoveryList()
         {
-            var names = Directory.Exists(Globals.PathBackupDirectory)
+            var backups = Directory.Exists(Globals.PathBackupDirectory)
                 ? Directory.GetFiles(Globals.PathBackupDirectory, "Mandanten-??????????.xml").Select(Path.GetFileName).ToArray()
                 : new string[0];
+            var names = backups.Where(name => DateTime.TryParseExact(name.Substring(10, 10), "yyMMddHHmm", CultureInfo.InvariantCulture, DateTimeStyles.None, out _)).ToArray();
             Recovery.RecoverableFilesListView.Items.Clear();
             foreach (var name in new TransConfig().Utils.ArraySort(names))
             {
@@ -259,19 +267,37 @@ namespace TransClient.UI
         }
 
         /// <summary>
-        /// The views hold the one settings instance, so the new data goes into it; saving makes a
-        /// dated backup of the settings it replaces.
+        /// The views hold the one settings instance, so the new data goes into it, row by row as
+        /// the views follow; saving makes a dated backup of the settings it replaces.
         /// </summary>
         private void TakeAsCurrentSettings(Einstellungen data)
         {
             _settings.Clear();
-            _settings.Merge(data);
+            foreach (DataTable table in data.Tables)
+            {
+                foreach (var row in table.Select())
+                {
+                    _settings.Tables[table.TableName].Rows.Add(row.ItemArray);
+                }
+            }
             TransSettingsProvider.SaveClientDataSet(_settings);
             FillRecoveryList();
             TenantSelectionChanged();
         }
 
         #endregion
+
+        /// <summary>
+        /// Under Mono a tenant grid misses the rows that are added while the file-type grid is
+        /// bound through the relation, so the bound lists are read anew.
+        /// </summary>
+        private void RefreshTenantGrids()
+        {
+            foreach (var grid in new[] { TenantSelection.TenantSelectionDgv, Tenants.TenantsDgv })
+            {
+                ((CurrencyManager)grid.BindingContext?[_settings.Mandanten.DefaultView])?.Refresh();
+            }
+        }
 
         private void InitializeComponent()
         {
