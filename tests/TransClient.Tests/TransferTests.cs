@@ -73,7 +73,13 @@ namespace TransClient.Tests
             saved.ReadXml(Globals.PathSettingsDirectory + "Mandanten.xml");
             return saved.Mandanten.Rows().Single(r => r.ID == id);
         }
-        private TransConfig Config() => new TransConfig { Utils = new Utils(Ui, provider) };
+        /// <summary>The internet counts as there, so no test looks up a site outside this machine; the service is asked for real.</summary>
+        private sealed class OnlineChecker : IInternetConnectionChecker
+        {
+            public Task<bool> IsConnected() => Task.FromResult(true);
+            public Task<bool> IsWebsiteReachable(string url) => new InternetConnectionChecker().IsWebsiteReachable(url);
+        }
+        private TransConfig Config() => new TransConfig { Utils = new Utils(Ui, provider), InternetConnectionChecker = new OnlineChecker() };
         private void Note(string message) { lock (told) told.Add(message); }
         private bool Told(string part) { lock (told) return told.Any(m => m.Contains(part)); }
         private int Times(string message) { lock (told) return told.Count(m => m == message); }
@@ -197,8 +203,7 @@ namespace TransClient.Tests
 
             Assert.True(Told("Keine Dateien im Sendepfad  (" + tenant.Sendepfad + ")"));
             Assert.True(Told("Der Pfad " + missing + " ist kein gültiger Sendepfad."));
-            // InternetConnectionChecker.IsConnected asks a public site, which is out of reach here.
-            lock (told) Assert.Equal(new[] { "\nEs konnte keine Internetverbindung hergestellt werden.", "Es konnte keine Internetverbindung hergestellt werden." },
+            lock (told) Assert.Equal(new[] { "\nEs konnte keine Internetverbindung mit dem ELTEVO TransWebservice hergestellt werden.", "Es konnte keine Internetverbindung mit dem ELTEVO TransWebservice hergestellt werden." },
                 told.Where(m => m.Contains("Internetverbindung")));
             Assert.True(File.Exists(file));
             Assert.Equal(new[] { "Empfangen", "Senden", "Senden", "Senden" }, NewlyArchived().Select(x => x.Name));
