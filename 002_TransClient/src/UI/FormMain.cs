@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -43,6 +44,8 @@ namespace TransClient.UI
             Recovery.GoBackBtn.Click += (sender, e) => ShowRecoveryPage(false);
             Recovery.RecoverTenantXmlBtn.Click += RecoverTenantXml_Click;
             Recovery.ImportTenantXmlBtn.Click += ImportTenantXml_Click;
+            // Saving the tenants makes a backup; the list shows it.
+            Tenants.SaveTenantXmlFileBtn.Click += (sender, e) => FillRecoveryList();
             ShowRecoveryPage(false);
             FillRecoveryList();
             Load += (sender, e) => TenantSelectionChanged();
@@ -198,15 +201,21 @@ namespace TransClient.UI
         /// </summary>
         public void FillRecoveryList()
         {
-            var backups = Directory.Exists(Globals.PathBackupDirectory)
-                ? Directory.GetFiles(Globals.PathBackupDirectory, "Mandanten-??????????.xml").Select(Path.GetFileName).ToArray()
-                : new string[0];
-            var names = backups.Where(name => DateTime.TryParseExact(name.Substring(10, 10), "yyMMddHHmm", CultureInfo.InvariantCulture, DateTimeStyles.None, out _)).ToArray();
-            Recovery.RecoverableFilesListView.Items.Clear();
-            foreach (var name in new TransConfig().Utils.ArraySort(names))
+            var backups = new Dictionary<string, DateTime>();
+            if (Directory.Exists(Globals.PathBackupDirectory))
             {
-                var date = DateTime.ParseExact(name.Substring(10, 10), "yyMMddHHmm", CultureInfo.InvariantCulture);
-                Recovery.RecoverableFilesListView.Items.Add(name).SubItems.Add(date.ToString("dd.MM.yyyy HH:mm"));
+                foreach (var name in Directory.GetFiles(Globals.PathBackupDirectory, "Mandanten-??????????.xml").Select(Path.GetFileName))
+                {
+                    if (DateTime.TryParseExact(name.Substring(10, 10), "yyMMddHHmm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var date))
+                    {
+                        backups.Add(name, date);
+                    }
+                }
+            }
+            Recovery.RecoverableFilesListView.Items.Clear();
+            foreach (var name in new TransConfig().Utils.ArraySort(backups.Keys.ToArray()))
+            {
+                Recovery.RecoverableFilesListView.Items.Add(name).SubItems.Add(backups[name].ToString("dd.MM.yyyy HH:mm"));
             }
         }
 
@@ -338,11 +347,7 @@ namespace TransClient.UI
             recoveryPage.Controls.Add(Recovery);
 
             tabs.TabPages.AddRange(new[] { transferPage, tenantsPage, incomingPage, recoveryPage });
-            tabs.SelectedIndexChanged += (sender, e) =>
-            {
-                TenantSelectionChanged();
-                FillRecoveryList();
-            };
+            tabs.SelectedIndexChanged += (sender, e) => TenantSelectionChanged();
             Controls.Add(tabs);
             Controls.Add(toolStrip);
             ClientSize = new Size(900, 620);
