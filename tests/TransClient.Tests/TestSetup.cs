@@ -70,10 +70,11 @@ namespace TransClient.Tests
             });
         }
 
+        /// <summary>The folders the program's Main makes before a job runs.</summary>
         protected void EnsureProgramFolders()
         {
             EnsureDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DraneNo"));
-            foreach (var dir in new[] { Globals.PathSettingsDirectory, Globals.PathBackupDirectory, Globals.PathXmlLogDirectory })
+            foreach (var dir in new[] { Globals.PathSettingsDirectory, Globals.PathTempDirectory, Globals.PathBackupDirectory, Globals.PathXmlLogDirectory })
             {
                 EnsureDirectory(dir.TrimEnd('\\'));
                 Directory.CreateDirectory(dir);

@@ -47,6 +47,7 @@ namespace TransClient.Tests
         {
             this.server = server;
             foreach (var farm in Directory.GetDirectories(server.Data)) Directory.Delete(farm, true);
+            EnsureProgramFolders();
             foreach (var file in new[] { Globals.PathSettingsDirectory + "Mandanten.xml", Globals.PathTempDirectory + "protokoll.xml", IndexFile }) Keep(file);
             archivedBefore = Archived().Select(a => a.Link).ToArray();
             var ds = Settings((1, "u1", "pw1"), (2, "u2", "pw2"));
