@@ -1,5 +1,6 @@
 // Stand-in for the DotNetBar control library, which no registry serves.
 // It holds only the members the forms use; the controls are the plain Windows Forms ones.
+using System;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
@@ -13,6 +14,22 @@ namespace DevComponents.DotNetBar.Controls
     {
         public ControlBackgroundStyle BackgroundStyle { get; } = new ControlBackgroundStyle();
         public eDotNetBarStyle Style { get; set; }
+
+        // A click (mouse or space bar) raises Click before the check changes, the order FormInfo
+        // relies on; a plain CheckBox changes its check first.
+        protected override void OnClick(EventArgs e)
+        {
+            if (!AutoCheck)
+            {
+                base.OnClick(e);
+                return;
+            }
+
+            AutoCheck = false;
+            base.OnClick(e);
+            AutoCheck = true;
+            Checked = !Checked;
+        }
     }
 
     // The two flags are only stored; the grid paints as a plain DataGridView.
