@@ -232,6 +232,39 @@ namespace TransClient.Tests
         }
 
         [Fact]
+        public void Tenants_FileTypeTypedIntoTheNewRowIsSaved_AnUntouchedNewRowIsNot()
+        {
+            var ds = Settings((1, "u1", "pw"), (2, "u2", "pw"));
+            foreach (var t in ds.Mandanten.Rows()) t.Sendepfad = dir;
+            ds.Dateitypen.Rows.Add(2, "RDV", dir, true, "");
+            var provider = Start(ds);
+            var lkv = Directory.CreateDirectory(Path.Combine(dir, "lkv")).FullName;
+            var shown = new System.Collections.Generic.List<string>(); // message boxes, which the tenant editor shows itself
+            void Note(Form dialog) => shown.Add(dialog.GetType().Name);
+            using (var form = Open(provider, "Mandanten"))
+            {
+                DataGridView tenants = form.Tenants.TenantsDgv, grid = form.Tenants.FileTypesDgV;
+                // As the user's click or Tab: the focus in the grid, the current cell moved, then idle.
+                void Go(DataGridView owner, int column, int row) =>
+                    WithDialog(() => { owner.Focus(); owner.CurrentCell = owner[column, row]; Application.DoEvents(); }, Note);
+                void Type(int column, string text) { grid.BeginEdit(true); grid.EditingControl.Text = text; Go(grid, column, grid.CurrentCell.RowIndex); }
+
+                Go(grid, 0, grid.NewRowIndex);
+                Assert.Equal(new object[] { "\"<Typ>\"", "", false }, grid.CurrentRow.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                Go(tenants, 0, 1);
+                Assert.Equal(new[] { "RDV" }, provider.Settings.Dateitypen.Rows().Select(r => r.DateiTyp));
+
+                Go(grid, 0, grid.NewRowIndex);
+                Type(1, "LKV");
+                Type(2, lkv);
+                grid.CurrentCell.Value = true;
+                WithDialog(form.Tenants.SaveTenantXmlFileBtn.PerformClick, Note);
+            }
+            Assert.Empty(shown);
+            Assert.Equal(new[] { (2, "RDV", dir, true), (2, "LKV", lkv, true) }, Saved(SettingsFile).Dateitypen.Rows().Select(r => (r.ID, r.DateiTyp, r.Pfad, r.Anzeige)));
+        }
+
+        [Fact]
         public void ProtokollAndInfo_OpenOnTheProtocolFolderAndTheAssemblysData()
         {
             var provider = Start(Settings((1, "u1", "pw")));

@@ -65,6 +65,10 @@ namespace TransClient.Domain
             public DateitypenDataTable() : base("Dateitypen", b => new DateitypenRow(b), ("ID", typeof(int)), ("DateiTyp", typeof(string)),
                 ("Pfad", typeof(string)), ("Anzeige", typeof(bool)), ("CopyPfad", typeof(string)))
             {
+                // A new row shows the placeholder type, which the tenant editor treats as not yet filled in.
+                Columns["DateiTyp"].DefaultValue = "\"<Typ>\"";
+                Columns["Pfad"].DefaultValue = string.Empty;
+                Columns["Anzeige"].DefaultValue = false;
             }
         }
 
