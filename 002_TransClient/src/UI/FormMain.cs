@@ -308,6 +308,27 @@ namespace TransClient.UI
             }
         }
 
+        /// <summary>
+        /// Under Mono the window selects its active control anew when it is activated. When a field
+        /// check shows a message box while the focus moves on, that leaves and validates the box the
+        /// focus was moving to, and its own message box starts this again; selecting the innermost
+        /// active control first leaves nothing.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int activate = 0x0006;
+            if (m.Msg == activate && m.WParam != IntPtr.Zero)
+            {
+                var control = ActiveControl;
+                while (control is ContainerControl container && container.ActiveControl != null)
+                {
+                    control = container.ActiveControl;
+                }
+                ActiveControl = control;
+            }
+            base.WndProc(ref m);
+        }
+
         private void InitializeComponent()
         {
             var tabs = new TabControl { Dock = DockStyle.Fill };
