@@ -371,7 +371,7 @@ namespace TransClient.UI
             tabs.SelectedIndexChanged += (sender, e) => TenantSelectionChanged();
             Controls.Add(tabs);
             Controls.Add(toolStrip);
-            ClientSize = new Size(900, 620);
+            ClientSize = new Size(1016, 620);
             StartPosition = FormStartPosition.CenterScreen;
             Text = "TransClient";
         }
