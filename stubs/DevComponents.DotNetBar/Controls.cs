@@ -19,12 +19,6 @@ namespace DevComponents.DotNetBar.Controls
         // relies on; a plain CheckBox changes its check first.
         protected override void OnClick(EventArgs e)
         {
-            if (!AutoCheck)
-            {
-                base.OnClick(e);
-                return;
-            }
-
             AutoCheck = false;
             base.OnClick(e);
             AutoCheck = true;
