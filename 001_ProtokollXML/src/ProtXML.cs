@@ -198,9 +198,8 @@ namespace ProtokollXML
 			XmlNode nBesch=root.SelectSingleNode("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stAktion)+"]/KOPF/BESCHREIBUNG");
 			if(nBesch!=null)
 			{
-				// Assigning InnerXml parses the description as markup, so text that is not
-				// well-formed XML throws here.
-				nBesch.InnerXml=""+_stBesch+"";
+				// The description is stored as text, so characters such as & and < are escaped.
+				nBesch.InnerText=""+_stBesch+"";
 			}
 			xmlDoc.Save(_stXMLprotFile);
 		}
@@ -219,9 +218,9 @@ namespace ProtokollXML
 			{		
 				if(nFuss.Name=="FUSS")
 				{
-					// The footer text is also parsed as XML and replaces any existing child
-					// content of FUSS.
-					nFuss.InnerXml=_stFussText;
+					// The footer text is stored as text and replaces any existing child content
+					// of FUSS.
+					nFuss.InnerText=_stFussText;
 					if(nFuss.Attributes.Count>0)
 					{
 						for(int j=0;j<nFuss.Attributes.Count;j++)

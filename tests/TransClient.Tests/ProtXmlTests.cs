@@ -79,6 +79,20 @@ namespace TransClient.Tests
         }
 
         [Fact]
+        public void KopfAndFuss_KeepAmpersandAndLessThanAsText()
+        {
+            protXML.AddAktion(prot, "Senden");
+            protXML.InsertZeile(prot, "Senden", protXML.Status.FEHLER, "1");
+            protXML.UpdateKopf(prot, "Senden", "Mandant: Müller & Sohn", DateTime.Now);
+            protXML.UpdateFuss(prot, "Senden", "Ende: 1 < 2");
+
+            XElement aktion = XDocument.Load(prot).Root.Element("AKTION");
+            Assert.Equal("Mandant: Müller & Sohn", (string)aktion.Element("KOPF").Element("BESCHREIBUNG"));
+            Assert.Equal("Ende: 1 < 2", (string)aktion.Element("FUSS"));
+            Assert.Equal("1", (string)aktion.Element("FUSS").Attribute("FEHLER"));
+        }
+
+        [Fact]
         public void AddAktion_ExistingName_ReturnsCountAndAddsNothing()
         {
             Assert.Equal(0, protXML.AddAktion(prot, "Senden"));
