@@ -231,7 +231,7 @@ namespace TransClient.UI.Components
         private void fileTypesDgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Checks of the path-field of the cell.
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 // Opens the dialog at the path already in the cell.
                 folderBrowserDialog1.SelectedPath = fileTypesDgv[e.ColumnIndex, e.RowIndex].FormattedValue.ToString();
@@ -263,8 +263,9 @@ namespace TransClient.UI.Components
 
         /// <summary>
         /// The row just left is validated here, after the next row has become current. Only rows
-        /// where every cell has a value are checked, and a ValidationException is shown as a
-        /// message without blocking the move.
+        /// where every cell has a value are checked, and a ValidationException, or the
+        /// ArgumentException of a path that cannot be created, is shown as a message without
+        /// blocking the move.
         /// </summary>
         private void fileTypesDgv_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
@@ -275,7 +276,7 @@ namespace TransClient.UI.Components
                     ValidateRow(_lastEditedRow);
                 }
             }
-            catch (ValidationException ex)
+            catch (Exception ex) when (ex is ValidationException || ex is ArgumentException)
             {
                 MessageBox.Show(ex.Message);
             }
@@ -506,8 +507,10 @@ namespace TransClient.UI.Components
             var selected = (tenantEditSelectionDgv.CurrentRow?.DataBoundItem as DataRowView)?.Row ?? _globalData.Mandanten.Rows[0];
             int inAktuellerMandant = ((Einstellungen.MandantenRow)selected).ID;
 
-            FormArtAbfrage f = new FormArtAbfrage(inAktuellerMandant, _globalData);
-            f.ShowDialog();
+            using (FormArtAbfrage f = new FormArtAbfrage(inAktuellerMandant, _globalData))
+            {
+                f.ShowDialog();
+            }
         }
 
         //When clicking on the new button, a new tenant row will be added and selected.
@@ -577,18 +580,29 @@ namespace TransClient.UI.Components
         /// <param name="e"></param>
         private void saveTenantXmlFileBtn_Click(object sender, EventArgs e)
         {
-            //Get focus from labelBoxes for validation.
-            textBoxSendePfad.Focus();
+            //Get focus from labelBoxes for validation. A box whose check keeps the focus stops the save.
+            if (!textBoxSendePfad.Focus())
+                return;
 
             //Validation of the fileTypeData.
-            foreach (DataGridViewRow row in fileTypesDgv.Rows)
+            try
             {
-                // Every file-type row is checked before saving, including rows that were never
-                // left. New or placeholder rows are skipped inside ValidateRow.
-                ValidateRow(row);
+                foreach (DataGridViewRow row in fileTypesDgv.Rows)
+                {
+                    // Every file-type row is checked before saving, including rows that were never
+                    // left. New or placeholder rows are skipped inside ValidateRow. The first
+                    // failing row is shown as a message and nothing is saved.
+                    ValidateRow(row);
+                }
+            }
+            catch (Exception ex) when (ex is ValidationException || ex is ArgumentException)
+            {
+                MessageBox.Show(ex.Message);
+                return;
             }
 
-            tenantEditSelectionDgv.Focus(); // the focus must be on a control outside the already validated controls
+            if (!tenantEditSelectionDgv.Focus()) // the focus must be on a control outside the already validated controls
+                return;
             // This saves the whole dataset, including rows of all tenants.
             TransSettingsProvider.SaveClientDataSet(_globalData);
             tenantEditSelectionDgv.Refresh();
@@ -601,7 +615,7 @@ namespace TransClient.UI.Components
         #region Types
 
         /// <summary>
-        /// Marks row-check failures, which RowEnter turns into a message box.
+        /// Marks row-check failures, which RowEnter and the save button turn into a message box.
         /// </summary>
         private class ValidationException : Exception
         {
