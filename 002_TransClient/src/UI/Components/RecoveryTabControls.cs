@@ -91,9 +91,10 @@ namespace TransClient.UI.Components
             if (recoveryListView.SelectedIndices.Count > 0)
             {
                 recoveryListView.InvokeIfRequired(rlv => {
-                    // Resets the previously marked row first so at most one row stays gray. The
-                    // stored index must still address an existing item.
-                    rlv.Items[_lastSelectedItemIndex].BackColor = Color.White;
+                    // Resets the previously marked row first so at most one row stays gray. After
+                    // the list was reloaded with fewer items, the stored index may be past its end.
+                    if (_lastSelectedItemIndex < rlv.Items.Count)
+                        rlv.Items[_lastSelectedItemIndex].BackColor = Color.White;
                     _lastSelectedItemIndex = recoveryListView.SelectedIndices[0];
                 });
             }
