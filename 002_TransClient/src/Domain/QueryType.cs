@@ -11,7 +11,7 @@ namespace TransClient.Domain
         }
 
         public int TypID { get; }
-        public string Name { get; }
+        public string Name { get; set; }
 
         public override TransferDataSet.AbfrageTypRow FillDataRow(TransferDataSet.AbfrageTypRow row)
         {

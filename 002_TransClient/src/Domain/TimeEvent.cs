@@ -12,7 +12,7 @@ namespace TransClient.Domain
         }
 
         [DataMember]
-        public int ID { get; }
+        public int ID { get; private set; }
 
         [DataMember]
         public int MTID { get; set; }

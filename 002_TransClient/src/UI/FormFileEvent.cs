@@ -87,6 +87,7 @@ namespace TransClient.UI
         //speichern
         private void buttonSave_Click(object sender, EventArgs e)
         {
+            bs.EndEdit();
             sichern();
         }
 

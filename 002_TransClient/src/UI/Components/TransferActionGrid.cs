@@ -71,7 +71,7 @@ namespace TransClient.UI.Components
         /// </summary>
         public void ShowLeftPanelLayer(Control ctrl)
         {
-            ctrl.Visible = true;
+            ctrl.InvokeIfRequired(c => c.Visible = true);
 
             foreach (var control in panelLeft.Controls
                 .Cast<Control>()
