@@ -27,8 +27,8 @@ namespace TransClient.Extensions
             box.AppendText(text);
             box.SelectionColor = box.ForeColor;
 
-            // Restores the box's base font after the bold text is appended.
-            box.Font = baseFont;
+            // Restores the base font for the text appended after the bold text.
+            box.SelectionFont = baseFont;
         }
 
         private static void SetSelectionColor(RichTextBox box, Color color)

@@ -408,8 +408,8 @@ namespace TransClient.Webservice
 
                 if (dsTransfer.Length > 0)
                 {
-                    if (OnNotification != null) OnNotification("Dateien geholt: " + dsSenden.Dateinamen.Rows.Count + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler, Color.Green);
-                    AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Dateien geholt: " + dsSenden.Dateinamen.Rows.Count + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler);
+                    if (OnNotification != null) OnNotification("Dateien geholt: " + dsTransfer.Length + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler, Color.Green);
+                    AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Dateien geholt: " + dsTransfer.Length + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler);
                 }
 
                
@@ -565,8 +565,10 @@ namespace TransClient.Webservice
             // path is overwritten.
             await new TaskFactory().StartNew(() =>
             {
-                WebClient webClient = new WebClient();
-                webClient.DownloadFile(TransClient.Properties.Settings.Default.update, path);
+                using (WebClient webClient = new WebClient())
+                {
+                    webClient.DownloadFile(TransClient.Properties.Settings.Default.update, path);
+                }
             });
         }
     }

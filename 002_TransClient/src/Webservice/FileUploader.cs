@@ -198,9 +198,12 @@ namespace TransClient.Webservice
                                 }
                                 catch (Exception e)
                                 {
-                                    // A failure while starting the post is only logged. boEnde
-                                    // stays false, so the log is not saved on this path.
+                                    // A failure while starting the post is logged and reported,
+                                    // and boEnde saves the log below.
                                     this.AddLogLine(this.stProtXML, this.stAktion, 3, "EX " + e);
+                                    this.OnException?.Invoke("\nEs ist ein Kommunikationsfehler aufgetreten. Mehr Informationen finden Sie im Protokoll." + Environment.NewLine + "Bitte informieren Sie unser Störstelle!(https://www.support-portal.example/service/agrarmanagement/)");
+                                    this.OnNotification?.Invoke("Dateien wurden nicht gesendet.", Color.Red);
+                                    boEnde = true;
                                 }
                             }
                             else
@@ -394,12 +397,13 @@ namespace TransClient.Webservice
                     this.FileDownloader.Download(this.inProtokollID);
                 }
             }
-            // The queued actions run only here, after the finally block. The set is never cleared,
-            // so a second upload on the same instance replays the earlier actions too.
+            // The queued actions run only here, after the finally block, and are then cleared so a
+            // second upload on the same instance does not replay them.
             foreach (var action in this._pendingActions)
             {
                 action();
             }
+            this._pendingActions.Clear();
         }
 
         private void UpdateLogFooter(string filePath, string action, string message)
