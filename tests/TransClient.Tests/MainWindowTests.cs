@@ -172,6 +172,13 @@ namespace TransClient.Tests
                 Assert.Equal(new[] { "Hof 11", "Hof 61" }, Tenants(Saved(SettingsFile)));
                 Assert.Equal(new[] { "Hof 1" }, Tenants(Saved(LatestSaveBackup())));
                 Assert.Contains(items, i => i.Text == Path.GetFileName(LatestSaveBackup()));
+
+                // The last row was chosen, then the list is read again with fewer backups.
+                items.Last().Selected = true;
+                File.Delete(Backup("1003011200"));
+                File.Delete(Backup("1107151330"));
+                form.FillRecoveryList();
+                items.First().Selected = true;
             }
             Assert.Equal(new[] { "Dialog: Wiederherstellen", "Dialog: Wollen Sie die Einstellungen speichern?" }, Ui.Shown);
         }
@@ -265,6 +272,41 @@ namespace TransClient.Tests
         }
 
         [Fact]
+        public void Tenants_AFailedRowOrFieldCheckIsShown_AndStopsTheSave()
+        {
+            var ds = Settings((1, "u1", "pw"));
+            ds.Mandanten.Rows()[0].Sendepfad = dir;
+            ds.Dateitypen.Rows.Add(1, "RDV", dir, true, "");
+            ds.Dateitypen.Rows.Add(1, "LKV", dir, true, "");
+            var provider = Start(ds);
+            var saved = File.ReadAllText(SettingsFile);
+            var shown = new System.Collections.Generic.List<string>();
+            void Note(Form dialog) => shown.Add(dialog.GetType().Name);
+            using (var form = Open(provider, "Mandanten"))
+            {
+                var grid = form.Tenants.FileTypesDgV;
+                void Save() => WithDialog(form.Tenants.SaveTenantXmlFileBtn.PerformClick, Note);
+                grid.Focus();
+                grid.CurrentCell = grid[1, 0];
+                grid.CurrentCell.Value = "relativ";
+                WithDialog(() => { grid.CurrentCell = grid[1, 1]; Application.DoEvents(); }, Note);
+                Assert.Single(shown); // the relative path, when its row is left
+                Save();
+                grid[1, 0].Value = dir;
+                grid[0, 1].Value = "\"<Typ>\"";
+                Save();
+                grid[0, 1].Value = "LKV";
+                var name = Find(form, "textBoxBezeichnung");
+                name.Focus();
+                name.Text = "";
+                Save(); // the name's check keeps the focus
+            }
+            Assert.Equal(4, shown.Count);
+            Assert.Empty(Ui.Shown);
+            Assert.Equal(saved, File.ReadAllText(SettingsFile));
+        }
+
+        [Fact]
         public void ProtokollAndInfo_OpenOnTheProtocolFolderAndTheAssemblysData()
         {
             var provider = Start(Settings((1, "u1", "pw")));
@@ -316,6 +358,8 @@ namespace TransClient.Tests
             }
             Assert.Equal(new[] { (1, 5, dir, "alt.txt"), (1, 7, dir, "melk.csv") },
                 Saved(SettingsFile).DateiEvent.Rows().Select(r => (r.ID, r.MTID, r.Verzeichnis, r.Datei)).OrderBy(r => r.MTID));
+            // A device with its events can be written by the data contract serializer.
+            new System.Runtime.Serialization.DataContractSerializer(typeof(Device)).WriteObject(Stream.Null, new Device(1) { EventByFile = new FileEvent(1), EventByTime = new TimeEvent(1) });
         }
     }
 }

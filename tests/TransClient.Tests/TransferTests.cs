@@ -80,7 +80,13 @@ namespace TransClient.Tests
             public Task<bool> IsConnected() => Task.FromResult(true);
             public Task<bool> IsWebsiteReachable(string url) => new InternetConnectionChecker().IsWebsiteReachable(url);
         }
-        private TransConfig Config() => new TransConfig { Utils = new Utils(Ui, provider), InternetConnectionChecker = new OnlineChecker() };
+        /// <summary>The check before a post fails outright.</summary>
+        private sealed class FailingChecker : IInternetConnectionChecker
+        {
+            public Task<bool> IsConnected() => Task.FromResult(true);
+            public Task<bool> IsWebsiteReachable(string url) => throw new WebException("Zeitüberschreitung");
+        }
+        private TransConfig Config(IInternetConnectionChecker checker = null) => new TransConfig { Utils = new Utils(Ui, provider), InternetConnectionChecker = checker ?? new OnlineChecker() };
         private void Note(string message) { lock (told) told.Add(message); }
         private bool Told(string part) { lock (told) return told.Any(m => m.Contains(part)); }
         private int Times(string message) { lock (told) return told.Count(m => m == message); }
@@ -92,9 +98,9 @@ namespace TransClient.Tests
             return downloader;
         }
         /// <summary>As the main window builds it, with a downloader for "send and receive" that shows no message box either.</summary>
-        private FileUploader Uploader(Einstellungen.MandantenRow tenant)
+        private FileUploader Uploader(Einstellungen.MandantenRow tenant, IInternetConnectionChecker checker = null)
         {
-            var uploader = new FileUploader(tenant, provider, Config()) { FileDownloader = Downloader(tenant) };
+            var uploader = new FileUploader(tenant, provider, Config(checker)) { FileDownloader = Downloader(tenant) };
             uploader.OnNotification += (m, c) => Note(m); uploader.OnException += m => Note("Ausnahme: " + m);
             return uploader;
         }
@@ -209,6 +215,12 @@ namespace TransClient.Tests
             Assert.True(File.Exists(file));
             Assert.Equal(new[] { "Empfangen", "Senden", "Senden", "Senden" }, NewlyArchived().Select(x => x.Name));
             Assert.Empty(Ui.Shown);
+
+            lock (told) told.Clear();
+            await Uploader(tenant, new FailingChecker()).Upload(tenant.Sendepfad, true);
+            Assert.True(Told("Dateien wurden nicht gesendet.") && Told("Ausnahme"));
+            Assert.Equal(5, NewlyArchived().Count);
+            Assert.True(File.Exists(file));
         }
 
         [Fact]
