@@ -333,8 +333,8 @@ namespace TransClient.UI
         {
             var tabs = new TabControl { Dock = DockStyle.Fill };
             var toolStrip = new ToolStrip();
-            toolStrip.Items.Add("Protokoll", null, (sender, e) => new FormProtokoll(Globals.PathXmlLogDirectory).ShowDialog(this));
-            toolStrip.Items.Add("Info", null, (sender, e) => new FormInfo().ShowDialog(this));
+            toolStrip.Items.Add("Protokoll", null, (sender, e) => { using (var form = new FormProtokoll(Globals.PathXmlLogDirectory)) form.ShowDialog(this); });
+            toolStrip.Items.Add("Info", null, (sender, e) => { using (var form = new FormInfo()) form.ShowDialog(this); });
 
             TenantSelection = new TenantSelectionComponent(_settings.Mandanten.DefaultView);
             TenantSelection.TenantSelectionDgv.Dock = DockStyle.Fill;
