@@ -108,7 +108,9 @@ namespace TransClient.Tests
         private string[] Names(string folder) => Directory.GetFiles(Path.Combine(dir, folder)).Select(Path.GetFileName).OrderBy(n => n).ToArray();
         private string Farm(params string[] parts) => Path.Combine(new[] { server.Data, "276001" }.Concat(parts).ToArray());
         private static List<(string Name, string Link, string Id)> Archived() => !File.Exists(IndexFile) ? new List<(string, string, string)>()
-            : XDocument.Load(IndexFile).Root.Elements("DATEI").Select(d => ((string)d.Element("BEZEICHNUNG"), (string)d.Element("LINK"), (string)d.Attribute("PROT_ID"))).ToList();
+            : ReadShared(IndexFile).Root.Elements("DATEI").Select(d => ((string)d.Element("BEZEICHNUNG"), (string)d.Element("LINK"), (string)d.Attribute("PROT_ID"))).ToList();
+        /// <summary>Polls without blocking the program's next save: Mono empties a file before it refuses a write that a reader's share forbids.</summary>
+        private static XDocument ReadShared(string path) { using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return XDocument.Load(s); }
         private List<(string Name, string Link, string Id)> NewlyArchived() => Archived().Where(a => !archivedBefore.Contains(a.Link)).ToList();
         private static string[] Actions((string Name, string Link, string Id) archived) =>
             XDocument.Load(Path.Combine(Globals.PathXmlLogDirectory, archived.Link)).Root.Elements("AKTION").Select(a => (string)a.Attribute("NAME")).ToArray();
