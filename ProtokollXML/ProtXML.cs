@@ -50,12 +50,12 @@ namespace ProtokollXML
 			XmlDeclaration dec=xmlDoc.CreateXmlDeclaration("1.0",string.Empty, string.Empty);
 
 			//Root-Element anlegen PROTOKOLL
-			XmlElement protokoll1 = xmlDoc.CreateElement(string.Empty, "PROTOKOLL", string.Empty);
-			protokoll1.SetAttributeNode("ART", string.Empty).Value=_stArt;
-			protokoll1.SetAttributeNode("LAUFID", string.Empty).Value=_stProtID;
+			XmlElement protokoll = xmlDoc.CreateElement(string.Empty, "PROTOKOLL", string.Empty);
+			protokoll.SetAttributeNode("ART", string.Empty).Value=_stArt;
+			protokoll.SetAttributeNode("LAUFID", string.Empty).Value=_stProtID;
 
 			//Root-Element einfügen
-			xmlDoc.AppendChild(protokoll1);
+			xmlDoc.AppendChild(protokoll);
 			//PROTOKOLL-Element ID
 			XmlElement root=xmlDoc.DocumentElement;
 			// The declaration is inserted before the root so it is written as the first line of
@@ -77,14 +77,14 @@ namespace ProtokollXML
 			xmlDoc.Load(_stXMLprotFile);
 			XmlElement root=xmlDoc.DocumentElement;
 			// Prüfen ob es die Aktion bereits gibt
-			XmlNodeList catList=root.SelectNodes("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stName)+"]");
+			XmlNodeList aktionen=root.SelectNodes("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stName)+"]");
 			// A count above zero means the action already exists; the file is then left untouched
 			// and the count is returned.
-			inAnzahl=catList.Count;  
+			inAnzahl=aktionen.Count;  
 			if(inAnzahl==0)
 			{
 				//Knoten selektieren 
-				XmlNode xmlNodeList=root.SelectSingleNode("/PROTOKOLL");
+				XmlNode nProtokoll=root.SelectSingleNode("/PROTOKOLL");
 				//AKTION-Element mit ID erstellen
 				XmlElement aktion=xmlDoc.CreateElement(string.Empty, "AKTION", string.Empty);
 				aktion.SetAttributeNode("NAME", string.Empty).Value=_stName;
@@ -108,7 +108,7 @@ namespace ProtokollXML
 				aktion.AppendChild(body);
 				aktion.AppendChild(fuss);
 				//AKTION-Element einfügen
-				xmlNodeList.InsertAfter(aktion,xmlNodeList.LastChild );
+				nProtokoll.InsertAfter(aktion,nProtokoll.LastChild );
 
 				xmlDoc.Save(_stXMLprotFile);
 			}
@@ -127,11 +127,11 @@ namespace ProtokollXML
 			XmlElement root=xmlDoc.DocumentElement;
 			// The new POS is one more than the number of existing ZEILE lines of this action, so
 			// lines are numbered from 1 in insert order.
-			XmlNodeList catList=root.SelectNodes("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stAktion)+"]/BODY/ZEILE");
-			inPos=catList.Count + 1;
+			XmlNodeList zeilen=root.SelectNodes("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stAktion)+"]/BODY/ZEILE");
+			inPos=zeilen.Count + 1;
 		
 			//Knoten selektieren 
-			XmlNode xmlNodeList=root.SelectSingleNode("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stAktion)+"]/BODY");
+			XmlNode nBody=root.SelectSingleNode("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stAktion)+"]/BODY");
 
 			//ZEILE-Element erstellen
 			XmlElement zeile=xmlDoc.CreateElement(string.Empty, "ZEILE", string.Empty);
@@ -139,7 +139,7 @@ namespace ProtokollXML
 			zeile.SetAttributeNode("STATUS", string.Empty).Value=_Status.ToString();
 			XmlCDataSection nCData=xmlDoc.CreateCDataSection(_stText);
 			zeile.AppendChild(nCData);
-			xmlNodeList.InsertAfter(zeile ,xmlNodeList.LastChild );
+			nBody.InsertAfter(zeile ,nBody.LastChild );
 		
 			xmlDoc.Save(_stXMLprotFile);
 		
@@ -193,13 +193,13 @@ namespace ProtokollXML
 			{
 				// The date is stored in the current culture's long date and time format, so the
 				// text depends on the machine's culture settings.
-				nDatum.InnerXml=""+_datum.ToLongDateString()+" "+ _datum.ToLongTimeString()+"";
+				nDatum.InnerXml=_datum.ToLongDateString()+" "+ _datum.ToLongTimeString();
 			}
 			XmlNode nBesch=root.SelectSingleNode("/PROTOKOLL/AKTION[@NAME="+XPathLiteral(_stAktion)+"]/KOPF/BESCHREIBUNG");
 			if(nBesch!=null)
 			{
 				// The description is stored as text, so characters such as & and < are escaped.
-				nBesch.InnerText=""+_stBesch+"";
+				nBesch.InnerText=_stBesch;
 			}
 			xmlDoc.Save(_stXMLprotFile);
 		}
@@ -332,7 +332,7 @@ namespace ProtokollXML
 			//Dokoment-Element 
 			XmlElement root=xmldoc.DocumentElement;
 			//1.Punkt Elementenode selektieren 
-			XmlNode xmlNodeList=root.SelectSingleNode("/VERZEICHNIS");
+			XmlNode nVerzeichnis=root.SelectSingleNode("/VERZEICHNIS");
 			
 			//DATEI-Element erstellen und mit Attributen füllen
 			XmlElement datei=xmldoc.CreateElement(string.Empty, "DATEI", string.Empty);
@@ -354,7 +354,7 @@ namespace ProtokollXML
 			fehler.InnerText=_inFehler.ToString();
 			//Subelement DATUM erstellen
 			XmlElement datum=xmldoc.CreateElement(string.Empty, "DATUM", string.Empty);
-			datum.InnerText=""+System.DateTime.Now.ToLongDateString()+" "+ System.DateTime.Now.ToLongTimeString()+"";
+			datum.InnerText=System.DateTime.Now.ToLongDateString()+" "+ System.DateTime.Now.ToLongTimeString();
 		
 			//Subelemente anfügen
 			datei.AppendChild(bezeichnung);
@@ -365,7 +365,7 @@ namespace ProtokollXML
 			datei.AppendChild(datum);
 			
 			//DATEI-Element an erster Stelle im VERZEICHNIS einfügen
-			xmlNodeList.InsertBefore(datei, xmlNodeList.FirstChild);
+			nVerzeichnis.InsertBefore(datei, nVerzeichnis.FirstChild);
 
 			//XML-Datei Speichern
 			xmldoc.Save(FileNameXml);
