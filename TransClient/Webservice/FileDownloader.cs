@@ -66,9 +66,7 @@ namespace TransClient.Webservice
 
             try
             {
-                var dsSenden = new TransferDataSet();
-                // The empty dataset created above is replaced by the one from the data processor.
-                dsSenden = _dataProcessor.CreateTransferDataset();
+                var dsSenden = _dataProcessor.CreateTransferDataset();
 
                 if (_logId == 0)
                 {
@@ -202,9 +200,7 @@ namespace TransClient.Webservice
 
         private static void AddTransFile(TransferDataSet dsSenden, TransFile transFile)
         {
-            dsSenden.Dateinamen.AddDateinamenRow(transFile.FillDataRow((
-                    (Dateinamen)dsSenden.Dateinamen.NewRow())
-                ));
+            dsSenden.Dateinamen.AddDateinamenRow(transFile.FillDataRow(dsSenden.Dateinamen.NewDateinamenRow()));
         }
 
         protected virtual bool IsMilkingTechniqueMonitoringActive()
@@ -299,7 +295,7 @@ namespace TransClient.Webservice
                 _logId = _utils.GetLogId(dsDateiliste);
                 _utils.InsertUserAccountDataInEventLogWindow(dsDateiliste, _clientRow.user);
 
-                Dateinamen[] dsTransfer = GetTransferFilesAll(dsDateiliste);
+                Dateinamen[] drTransfer = GetTransferFilesAll(dsDateiliste);
 
                 TransferDataSet dsSenden = _dataProcessor.CreateTransferDataset();
                 TransferDataSet.DateinamenDataTable tabDateinamen = dsSenden.Dateinamen;
@@ -307,10 +303,10 @@ namespace TransClient.Webservice
                 int inZaehlerOK = 0;
                 int inZaehlerFehler = 0;
 
-                foreach (Dateinamen drow in dsTransfer)
+                foreach (Dateinamen drow in drTransfer)
                 {
-                    string infoPathFile = string.Empty;
-                    string stVerzeichnis;
+                    string stZielVerzeichnis = string.Empty;
+                    string stZielDatei;
 
                     // An "mtm" file goes to the folder of the milking technique input file. That
                     // input file is first backed up as "<name>.alt", and an empty backup is
@@ -325,14 +321,14 @@ namespace TransClient.Webservice
                         if (!fi.Exists)
                             fi.Create().Close();
 
-                        string sourceFilePath = fi.FullName + ".alt";
-                        fi.CopyTo(sourceFilePath, true);
-                        infoPathFile = fi.DirectoryName;
+                        string backupFilePath = fi.FullName + ".alt";
+                        fi.CopyTo(backupFilePath, true);
+                        stZielVerzeichnis = fi.DirectoryName;
 
-                        FileInfo infoSourceFile = new FileInfo(sourceFilePath);
-                        if (infoSourceFile.Length == 0)
+                        FileInfo infoBackupFile = new FileInfo(backupFilePath);
+                        if (infoBackupFile.Length == 0)
                         {
-                            infoSourceFile.Delete();
+                            infoBackupFile.Delete();
                         }
                     }
                     else
@@ -340,23 +336,23 @@ namespace TransClient.Webservice
                         // Matches by prefix, so a server type "abc" picks the first configured
                         // type starting with "abc". A null result throws NullReferenceException,
                         // which the outer catch turns into a failure of the whole download.
-                        infoPathFile = GetFileTypesByTenantIdAndFileTypePrefix(_inMandantID, drow.Dateityp).Pfad;
+                        stZielVerzeichnis = GetFileTypesByTenantIdAndFileTypePrefix(_inMandantID, drow.Dateityp).Pfad;
                     } 
-                    stVerzeichnis = System.IO.Path.Combine(infoPathFile, drow.Dateiname);
+                    stZielDatei = System.IO.Path.Combine(stZielVerzeichnis, drow.Dateiname);
 
                     // Pads or cuts the name to exactly 24 characters so the log columns line up.
                     // For example, "kuh.dat" becomes "kuh.dat" plus 17 spaces plus one more.
-                    string stTmp1 = drow.Dateiname.PadRight(24).Substring(0, 24) + " ";
-                    string stTmp2 = " (" + _utils.GetFileSizeWithUnit(drow.Dateigroesse) + " )";
+                    string stNameSpalte = drow.Dateiname.PadRight(24).Substring(0, 24) + " ";
+                    string stGroesseSpalte = " (" + _utils.GetFileSizeWithUnit(drow.Dateigroesse) + " )";
 
                     try
                     {
                         // A server name with ".." or a rooted path could resolve outside the type
                         // folder. Such a file is counted as an error and not written.
-                        if (!IsInsideFolder(infoPathFile, stVerzeichnis))
+                        if (!IsInsideFolder(stZielVerzeichnis, stZielDatei))
                             throw new IOException("Ungültiger Dateiname: " + drow.Dateiname);
 
-                        WriteFileBinary(stVerzeichnis, drow);
+                        WriteFileBinary(stZielDatei, drow);
 
                         TransFile transFile = new TransFile
                         {
@@ -371,7 +367,7 @@ namespace TransClient.Webservice
                             );
                         OnNotification?.Invoke((drow.Dateiname.PadRight(12).Substring(0, 12)) + " " + _utils.GetFileSizeWithUnit(drow.Dateigroesse).PadRight(12) + "\t" + drow.Dateidatetime + "  " + drow.Dateityp, Color.Black);
 
-                        AddLogLine(stProtXML, stAktion, protXML.Status.INFO, stTmp1 + stTmp2.PadRight(15) + " vom " + drow.Dateidatetime + " geholt.");
+                        AddLogLine(stProtXML, stAktion, protXML.Status.INFO, stNameSpalte + stGroesseSpalte.PadRight(15) + " vom " + drow.Dateidatetime + " geholt.");
                         inZaehlerOK += 1;
                     }
                     catch (Exception err)
@@ -382,7 +378,7 @@ namespace TransClient.Webservice
 
                         // Cuts the 25-character prefix to 20 and pads it to 21, which leaves room
                         // for the longer failure text.
-                        AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, stTmp1.Substring(0, 20).PadRight(21) + stTmp2.PadRight(15) + " vom " + drow.Dateidatetime + " konnte nicht abgelegt werden.\nFehler: " + err.Message);
+                        AddLogLine(stProtXML, stAktion, protXML.Status.FEHLER, stNameSpalte.Substring(0, 20).PadRight(21) + stGroesseSpalte.PadRight(15) + " vom " + drow.Dateidatetime + " konnte nicht abgelegt werden.\nFehler: " + err.Message);
                         inZaehlerFehler += 1;
                     }
                 }
@@ -400,16 +396,16 @@ namespace TransClient.Webservice
 
                 // "No files" is reported only when the server also sent no visible error, so it
                 // does not hide the real cause.
-                if (dsTransfer.Length == 0 && !drFehler.Any())
+                if (drTransfer.Length == 0 && !drFehler.Any())
                 {
                     OnNotification?.Invoke("Keine Dateien für die gewählten Dateitypen vorhanden. ", Color.Red);
                     AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Keine Dateien für die gewählten Dateitypen vorhanden.");
                 }
 
-                if (dsTransfer.Length > 0)
+                if (drTransfer.Length > 0)
                 {
-                    if (OnNotification != null) OnNotification("Dateien geholt: " + dsTransfer.Length + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler, Color.Green);
-                    AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Dateien geholt: " + dsTransfer.Length + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler);
+                    if (OnNotification != null) OnNotification("Dateien geholt: " + drTransfer.Length + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler, Color.Green);
+                    AddLogLine(stProtXML, stAktion, protXML.Status.INFO, "Dateien geholt: " + drTransfer.Length + " OK: " + inZaehlerOK + "  Fehler: " + inZaehlerFehler);
                 }
 
                
@@ -517,7 +513,7 @@ namespace TransClient.Webservice
 
         private static Dateinamen[] GetTransferFilesAll(TransferDataSet dsFileList)
         {
-            return dsFileList.Dateinamen.Select<Dateinamen>().ToArray();
+            return dsFileList.Dateinamen.Select<Dateinamen>();
         }
 
         private Einstellungen.DateitypenRow GetFileTypesByTenantIdAndFileTypePrefix(int tenantId, string fileTypePrefix)

@@ -186,12 +186,12 @@ namespace TransClient.Webservice
                                         if (isConnected)
                                         {
                                             this.OnNotification?.Invoke("\nEs konnte keine Internetverbindung mit dem ELTEVO TransWebservice hergestellt werden.", Color.Red);
-                                            this.AddLogLine(this.stProtXML, this.stAktion, 3, "Keine Internetverbindung mit dem ELTEVO TransWebservice.");
+                                            this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "Keine Internetverbindung mit dem ELTEVO TransWebservice.");
                                         }
                                         else
                                         {
                                             this.OnNotification?.Invoke("\nEs konnte keine Internetverbindung hergestellt werden.", Color.Red);
-                                            this.AddLogLine(this.stProtXML, this.stAktion, 3, "Keine Internetverbindung. Bitte prüfen Sie Ihren Internetzugang.");
+                                            this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "Keine Internetverbindung. Bitte prüfen Sie Ihren Internetzugang.");
                                         }
                                         boEnde = true;
                                     }
@@ -200,7 +200,7 @@ namespace TransClient.Webservice
                                 {
                                     // A failure while starting the post is logged and reported,
                                     // and boEnde saves the log below.
-                                    this.AddLogLine(this.stProtXML, this.stAktion, 3, "EX " + e);
+                                    this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "EX " + e);
                                     this.OnException?.Invoke("\nEs ist ein Kommunikationsfehler aufgetreten. Mehr Informationen finden Sie im Protokoll." + Environment.NewLine + "Bitte informieren Sie unser Störstelle!(https://www.support-portal.example/service/agrarmanagement/)");
                                     this.OnNotification?.Invoke("Dateien wurden nicht gesendet.", Color.Red);
                                     boEnde = true;
@@ -212,7 +212,7 @@ namespace TransClient.Webservice
                                 this.OnNotification?.Invoke("Das ist nicht möglich. Bitte überprüfen Sie ", Color.Red);
                                 this.OnNotification?.Invoke("die Angaben und den Inhalt im Sendepfad dieses ", Color.Red);
                                 this.OnNotification?.Invoke("Mandanten!", Color.Red);
-                                this.AddLogLine(this.stProtXML, this.stAktion, 3, "Dateien nicht gesendet, Paket war zu groß.");
+                                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "Dateien nicht gesendet, Paket war zu groß.");
                                 boEnde = true;
                             }
                             // The temporary archive is deleted whether it was posted or rejected.
@@ -223,7 +223,7 @@ namespace TransClient.Webservice
                         {
                             var message = "\nKeine Dateien im Sendepfad  (" + this.stVersandPfad + ").";
                             this.OnNotification?.Invoke(message, Color.Red);
-                            this.AddLogLine(this.stProtXML, this.stAktion, 0, message);
+                            this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.INFO, message);
                             boEnde = true;
                             this.OnUploadCompleted?.Invoke();
                         }
@@ -232,14 +232,14 @@ namespace TransClient.Webservice
                     {
                         var message = "\nDer Pfad " + stVersandPfad + " ist kein gültiger Sendepfad.";
                         this.OnNotification?.Invoke(message, Color.Red);
-                        this.AddLogLine(this.stProtXML, this.stAktion, 3, message);
+                        this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, message);
                         boEnde = true;
                     }
                 }
             }
             catch (Exception e)
             {
-                this.AddLogLine(this.stProtXML, this.stAktion, 3, "E " + e);
+                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "E " + e);
 
                 this.OnException?.Invoke("\nEs ist ein Kommunikationsfehler aufgetreten. Mehr Informationen finden Sie im Protokoll." + Environment.NewLine + "Bitte informieren Sie unser Störstelle!(https://www.support-portal.example/service/agrarmanagement/)");
 
@@ -253,7 +253,7 @@ namespace TransClient.Webservice
                 // This closing entry and the log save run only on paths that end here. A
                 // successful post saves the log in UploadCompleted instead, or passes it on to the
                 // download.
-                this.AddLogLine(this.stProtXML, this.stAktion, 0, "Beim Senden trat ein Fehler auf, die Dateien wurden nicht versendet.");
+                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.INFO, "Beim Senden trat ein Fehler auf, die Dateien wurden nicht versendet.");
                 this._utils.SummZeileProtokoll(this.stProtXML);
                 this.SaveLog(this.stProtXML, Globals.PathXmlLogDirectory);
             }
@@ -341,9 +341,9 @@ namespace TransClient.Webservice
             }
         }
 
-        protected virtual void AddLogLine(string logfileName, string action, int messageType, string message)
+        protected virtual void AddLogLine(string logfileName, string action, protXML.Status messageType, string message)
         {
-            protXML.InsertZeile(logfileName, action, (protXML.Status)messageType, message);
+            protXML.InsertZeile(logfileName, action, messageType, message);
         }
 
         protected virtual void SaveLog(string logfileName, string logfileDirectory)
@@ -371,13 +371,13 @@ namespace TransClient.Webservice
                     var message = $"\nFehler beim Aufruf des Webservice: { args.Error.Message} ";
 
                     this.OnNotification?.Invoke(message, Color.Red);
-                    this.AddLogLine(this.stProtXML, this.stAktion, 3, message);
+                    this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, message);
                 }
             }
             catch (Exception ex)
             {
-                this.AddLogLine(this.stProtXML, this.stAktion, 3, ex.Message);
-                this.AddLogLine(this.stProtXML, this.stAktion, 3, "Beim Versand trat ein Fehler auf, die Dateien wurden nicht versendet.");
+                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, ex.Message);
+                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "Beim Versand trat ein Fehler auf, die Dateien wurden nicht versendet.");
                 this.OnException?.Invoke("\nEs ist ein Kommunikationsfehler aufgetreten. Mehr Informationen finden Sie im Protokoll." + Environment.NewLine + "Bitte informieren Sie unser Störstelle!(https://www.support-portal.example/service/agrarmanagement/)");
                 this.OnNotification?.Invoke("Dateien wurden nicht versendet.", Color.Red);
             }
@@ -468,13 +468,13 @@ namespace TransClient.Webservice
             if (files.Length == 0)
             {
                 this._pendingActions.Add(() => this.OnNotification?.Invoke("Dateien wurden nicht verarbeitet.", Color.OrangeRed));
-                this.AddLogLine(this.stProtXML, this.stAktion, 3, "Dateien wurden nicht verarbeitet.");
+                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, "Dateien wurden nicht verarbeitet.");
                 this._pendingActions.Add(fileTransmissionError);
             }
             else
             {
                 this._pendingActions.Add(() => this.OnNotification?.Invoke("Die übertragenen Dateien wurden aus dem Sendeordner entfernt.", Color.Black));
-                this.AddLogLine(this.stProtXML, this.stAktion, 0, "Die übertragenen Dateien wurden aus dem Sendeordner entfernt.");
+                this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.INFO, "Die übertragenen Dateien wurden aus dem Sendeordner entfernt.");
             }
 
             //Events anzeigen
@@ -500,7 +500,7 @@ namespace TransClient.Webservice
                 foreach (TransferDataSet.FehlerRow row in fehlerRows)
                 {
                     this._pendingActions.Add(() => this.OnNotification?.Invoke(row.Ereignistext, Color.Red));
-                    this.AddLogLine(this.stProtXML, this.stAktion, 3, row.Ereignistext);
+                    this.AddLogLine(this.stProtXML, this.stAktion, protXML.Status.FEHLER, row.Ereignistext);
                 }
             }
 
