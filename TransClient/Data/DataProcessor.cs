@@ -46,7 +46,7 @@ namespace TransClient.Data
             }
             else if (_typ == "HM")
             {
-                AddFlockManagementManufacturerRows(table);
+                AddHerdManagementManufacturerRows(table);
             }
 
             return table;
@@ -60,7 +60,7 @@ namespace TransClient.Data
             table.AddMTherstellerRow(3, "MT", "Lemmer Fullwood");
         }
 
-        private static void AddFlockManagementManufacturerRows(TransferDataSet.MTherstellerDataTable table)
+        private static void AddHerdManagementManufacturerRows(TransferDataSet.MTherstellerDataTable table)
         {
             table.AddMTherstellerRow(4, "HM", "Herde Windows");
             table.AddMTherstellerRow(5, "HM", "Full Expert");

@@ -67,8 +67,8 @@ namespace TransClient.Data
             {
                 // The same spelling as the saves, since file names are case-sensitive on some
                 // systems.
-                var superiorSettingsFilePath = Globals.PathSettingsDirectory + "Mandanten.xml";
-                ReadSettingsFromFile(settingsDataSet, superiorSettingsFilePath);
+                var settingsFilePath = Globals.PathSettingsDirectory + "Mandanten.xml";
+                ReadSettingsFromFile(settingsDataSet, settingsFilePath);
             }
             catch (Exception ex)
             {

@@ -71,8 +71,8 @@ namespace TransClient.UI
 			lbl_name.Text = "trans.eltevo.net";
 
 			// The client is created only to read its configured service Url.
-			translkvnet testInstance = new translkvnet();
-			PrepareLinks(testInstance.Url);
+			translkvnet service = new translkvnet();
+			PrepareLinks(service.Url);
 
 			//Auflistung der Assembly und der zugehörigen Version:
 

@@ -98,7 +98,7 @@ namespace TransClient.Utilities
         {
             try
             {
-                var teiler = "";
+                var tausch = "";
 
                 for (var i = 0; i < arrName.Length; i++)
                 {
@@ -107,9 +107,9 @@ namespace TransClient.Utilities
                         if (Convert.ToInt32(arrName[i].Substring(start, 4)) <
                             Convert.ToInt32(arrName[j].Substring(start, 4)))
                         {
-                            teiler = arrName[i];
+                            tausch = arrName[i];
                             arrName[i] = arrName[j];
-                            arrName[j] = teiler;
+                            arrName[j] = tausch;
                         }
                     }
                 }
@@ -129,7 +129,7 @@ namespace TransClient.Utilities
         {
             try
             {
-                var teiler = "";
+                var tausch = "";
 
                 for (var i = 0; i < arrName.Length; i++)
                 {
@@ -138,9 +138,9 @@ namespace TransClient.Utilities
                         if (Convert.ToInt64(arrName[i].Substring(10, 10)) <
                             Convert.ToInt64(arrName[j].Substring(10, 10)))
                         {
-                            teiler = arrName[i];
+                            tausch = arrName[i];
                             arrName[i] = arrName[j];
-                            arrName[j] = teiler;
+                            arrName[j] = tausch;
                         }
                     }
                 }
@@ -544,7 +544,7 @@ namespace TransClient.Utilities
                     {
                         // Only the first access row of the server reply is read; 0 means no log ID
                         // or an error.
-                        log = Convert.ToInt32(r.ProtokollID);
+                        log = r.ProtokollID;
                     }
                 }
             }
@@ -562,8 +562,7 @@ namespace TransClient.Utilities
             // Day of month, 12-hour clock, seconds and ten-thousandths, e.g. 05 at 3:07:09.1234 PM
             // gives "050307091234"; without an AM/PM marker morning and afternoon times can
             // collide.
-            var name = string.Format("{0:ddhhmmssffff}", DateTime.Now);
-            return name;
+            return string.Format("{0:ddhhmmssffff}", DateTime.Now);
         }
 
         /// <summary>  Prüft, ob ein Prozess mit dem angegebenen Namen läuft.  </summary>
@@ -608,9 +607,9 @@ namespace TransClient.Utilities
                     fileToWrite.Close();
                 }
             }
-            catch (Exception furz)
+            catch (Exception ex)
             {
-                Console.WriteLine("LOG: " + furz.Message);
+                Console.WriteLine("LOG: " + ex.Message);
             }
         }
 
@@ -639,9 +638,7 @@ namespace TransClient.Utilities
         {
             var erg = new int[2];
             var delimiterChars = new[] { ':' };
-            var words = new string[] { };
-
-            words = _Time.Trim().Split(delimiterChars);
+            var words = _Time.Trim().Split(delimiterChars);
 
             if (words.Length.Equals(2))
             {

@@ -6,9 +6,9 @@ namespace TransClient.Utilities
     {
         public static string GetFormattedVersion()
         {
-            var assemblyName = Assembly.GetExecutingAssembly().GetName().Version;
+            var version = Assembly.GetExecutingAssembly().GetName().Version;
 
-            return $"{assemblyName.Major}.{assemblyName.Minor}.{assemblyName.Build}";
+            return $"{version.Major}.{version.Minor}.{version.Build}";
         }
     }
 }

@@ -250,7 +250,7 @@ namespace TransClient.Tests
             void Note(Form dialog) => shown.Add(dialog.GetType().Name);
             using (var form = Open(provider, "Mandanten"))
             {
-                DataGridView tenants = form.Tenants.TenantsDgv, grid = form.Tenants.FileTypesDgV;
+                DataGridView tenants = form.Tenants.TenantsDgv, grid = form.Tenants.FileTypesDgv;
                 // As the user's click or Tab: the focus in the grid, the current cell moved, then idle.
                 void Go(DataGridView owner, int column, int row) =>
                     WithDialog(() => { owner.Focus(); owner.CurrentCell = owner[column, row]; Application.DoEvents(); }, Note);
@@ -284,7 +284,7 @@ namespace TransClient.Tests
             void Note(Form dialog) => shown.Add(dialog.GetType().Name);
             using (var form = Open(provider, "Mandanten"))
             {
-                var grid = form.Tenants.FileTypesDgV;
+                var grid = form.Tenants.FileTypesDgv;
                 void Save() => WithDialog(form.Tenants.SaveTenantXmlFileBtn.PerformClick, Note);
                 grid.Focus();
                 grid.CurrentCell = grid[1, 0];

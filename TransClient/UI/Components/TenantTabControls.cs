@@ -48,13 +48,13 @@ namespace TransClient.UI.Components
 
         public TextBox WorkingUnitIdTb => textBoxAE;
 
-        public TextBox OutgoingDirPahtTb => textBoxSendePfad;
+        public TextBox OutgoingDirPathTb => textBoxSendePfad;
 
         public TextBox UsernameTb => textBoxUser;
 
         public TextBox PasswordTb => textBoxPW;
 
-        public DataGridView FileTypesDgV => fileTypesDgv;
+        public DataGridView FileTypesDgv => fileTypesDgv;
 
         #endregion
 
@@ -73,7 +73,7 @@ namespace TransClient.UI.Components
                 tesd.RowHeadersVisible = false;
                 tesd.ColumnCount = 1;
 
-                DataGridViewCellStyle a = new DataGridViewCellStyle
+                DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
                 {
                     BackColor = Color.SteelBlue,
                     ForeColor = Color.WhiteSmoke
@@ -81,7 +81,7 @@ namespace TransClient.UI.Components
 
                 tesd.AllowUserToOrderColumns = false;
 
-                tesd.ColumnHeadersDefaultCellStyle = a;
+                tesd.ColumnHeadersDefaultCellStyle = headerStyle;
 
                 tesd.Columns[0].Name = "Mandant";
                 tesd.Columns[0].HeaderText = "Mandant (Bezeichnung)";
@@ -102,7 +102,7 @@ namespace TransClient.UI.Components
                 ftd.AutoGenerateColumns = false;
                 ftd.AllowUserToOrderColumns = false;
 
-                var dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn
+                var typeColumn = new DataGridViewTextBoxColumn
                 {
                     Name = "Dateityp",
                     DataPropertyName = "DateiTyp",
@@ -114,7 +114,7 @@ namespace TransClient.UI.Components
                     Resizable = DataGridViewTriState.True
                 };
                
-                var dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn
+                var pathColumn = new DataGridViewTextBoxColumn
                 {
                     Name = "Pfad",
                     HeaderText = "Pfad",
@@ -127,7 +127,7 @@ namespace TransClient.UI.Components
                     Resizable = DataGridViewTriState.True
                 };
 
-                var dataGridViewCheckBoxColumn3 = new DataGridViewCheckBoxColumn
+                var displayColumn = new DataGridViewCheckBoxColumn
                 {
                     Name = "Ansicht",
                     DataPropertyName = "Anzeige",
@@ -141,9 +141,9 @@ namespace TransClient.UI.Components
 
                 // The add order sets the indexes: 0 type, 1 path, 2 display flag. The double-click
                 // handler and the row checks use these indexes.
-                ftd.Columns.Add(dataGridViewTextBoxColumn1);
-                ftd.Columns.Add(dataGridViewTextBoxColumn2);
-                ftd.Columns.Add(dataGridViewCheckBoxColumn3);
+                ftd.Columns.Add(typeColumn);
+                ftd.Columns.Add(pathColumn);
+                ftd.Columns.Add(displayColumn);
 
                 // Binding through the relation name makes this grid show only the file types of
                 // the tenant currently selected in the tenant grid, because both grids share the
@@ -213,7 +213,7 @@ namespace TransClient.UI.Components
         {
            
             // Path-selection-form
-            folderBrowserDialog1.SelectedPath = textBoxSendePfad.Text.ToString();
+            folderBrowserDialog1.SelectedPath = textBoxSendePfad.Text;
             folderBrowserDialog1.Description = "Auswahl Sendepfad";
 
             // Bereich von folder auswahl an der Stelle wo auf gedrückt worden ist
